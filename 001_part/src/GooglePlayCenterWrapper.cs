@@ -41,8 +41,8 @@ public static  string Achievement_Beginner10 = "YOUR_ACHIEVEMENT_ID_10";
 	// Use this for initialization
 	void Start()
 	{
-		Instance();
 		callbackName = transform.name;
+		Instance();
         achievementList = new ArrayList();
         achievementList.Add(Achievement_Beginner1);
         achievementList.Add(Achievement_Beginner2);

@@ -59,7 +59,7 @@ public class CarButtonFunctions : MonoBehaviour
 
     void Start()
     {
-        
+        SeatBeltPrompt();
     }
 
     void Update () 
@@ -254,7 +254,7 @@ public class CarButtonFunctions : MonoBehaviour
 
     public void SeatBeltPrompt()
     {
-       
+        InvokeRepeating("SeatBeltPromptUpdate", 5, 5);
     }
 
     /// <summary>
