@@ -24,8 +24,10 @@ public class CarButtonTests : Play
     public void IndicatorsAndHazardAreOnOneAtATime()
     {
         CarButtonFunctions buttons = new Level(3).buttons;
+        buttons.CautionButtonPrompt();
         buttons.LeftIndicatorPrompt();
         Assert.True(ConstantClass.LeftIndicatorLight && ConstantClass.LI);
+        Assert.False(ConstantClass.CautionLights);
         Assert.Same(buttons.PressedLeftIndicator, buttons.LeftIndicatorBtn.GetComponent<Image>().sprite);
 
         buttons.RightIndicatorPrompt();
@@ -134,9 +136,9 @@ public class CustomizationTests : Play
     public void ControlsAndDriveTypeTakeOnlyTheirExactNames()
     {
         CarCustomization customization = new GameObject("Customize", typeof(CarCustomization)).GetComponent<CarCustomization>();
-        customization.Controls("Tilt");
-        customization.Controls("buttons");
-        Assert.Equal("Tilt", ConstantClass.ControlSelected);
+        customization.Controls("Buttons");
+        customization.Controls("tilt");
+        Assert.Equal("Buttons", ConstantClass.ControlSelected);
         customization.DriveType("RWD");
         customization.DriveType("4WD");
         Assert.Equal("RWD", ConstantClass.DriveTypeSelected);

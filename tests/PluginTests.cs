@@ -7,6 +7,7 @@ public class PluginTests : Play
     [Fact]
     public void GameServicesReachTheJavaSideAndTheSignInMessagesRaiseTheirEvents()
     {
+        GooglePlayCenterWrapper.callbackName = string.Empty;
         Level level = new Level(3);
         Engine.Frame(0.1f);
         Assert.Contains("com.sdk.unity.google.gamecenter.GoogleGameCenter.SetCallbackHandlerName(GooglePlayCenter)", Output);

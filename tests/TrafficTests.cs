@@ -22,7 +22,9 @@ public class TrafficLightTests : Play
         Assert.True(signal.Red.activeSelf);
         Assert.False(signal.Green.activeSelf);
         Assert.Equal("RedSignal", signal.RedSignalTrigger.tag);
-        Engine.Frame(5);
+        Engine.Frame(4.5f);
+        Assert.True(signal.Red.activeSelf);
+        Engine.Frame(0.5f);
         Assert.True(signal.Yellow.activeSelf);
         Assert.False(signal.Red.activeSelf);
         Assert.Equal("Untagged", signal.RedSignalTrigger.tag);
@@ -149,12 +151,12 @@ public class TrafficTests : Play
     {
         CameraShaker shaker = new GameObject("Camera", typeof(CameraShaker)).GetComponent<CameraShaker>();
         GameObject player = new GameObject("Player", typeof(Collider)) { tag = "Player" };
-        player.transform.position = new Vector3(5, 0, 0);
+        player.transform.position = new Vector3(2.5f, 0, 0);
         new GameObject("Engine", typeof(ShakeByDistance)).GetComponent<ShakeByDistance>().Player = player;
         GameObject bump = new GameObject("Bump", typeof(ShakeOnTrigger));
         Engine.Frame(0.1f);
         CameraShakeInstance byDistance = shaker.shakes[0], onTrigger = shaker.shakes[1];
-        Assert.Equal(0.5f, byDistance.ScaleMagnitude, 3);
+        Assert.Equal(0.75f, byDistance.ScaleMagnitude, 3);
         Assert.True(onTrigger.DeleteOnInactive);
         Assert.False(onTrigger.fadingIn);
 
