@@ -71,15 +71,16 @@ public class PluginTests : Play
     }
 
     [Fact]
-    public void ClosingTheVideoOrAFailedLoadLeavesItsAvailability()
+    public void AFailedLoadLeavesTheVideosAvailabilityAndClosingItClearsIt()
     {
         GooglePlugin plugin = new Level(3).googlePlugin;
         plugin.gameObject.SendMessage("onRewardedVideoAdFailedToLoad", "3");
         Assert.False(plugin.isRewardedVideoAvailable());
         plugin.gameObject.SendMessage("onRewardedVideoAdLoaded");
-        plugin.gameObject.SendMessage("onRewardedVideoAdClosed");
         plugin.gameObject.SendMessage("onRewardedVideoAdFailedToLoad", "3");
         Assert.True(plugin.isRewardedVideoAvailable());
+        plugin.gameObject.SendMessage("onRewardedVideoAdClosed");
+        Assert.False(plugin.isRewardedVideoAvailable());
     }
 
     [Fact]

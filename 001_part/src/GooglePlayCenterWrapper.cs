@@ -123,7 +123,8 @@ public static  string Achievement_Beginner10 = "YOUR_ACHIEVEMENT_ID_10";
 	public static bool isSignedIn()
 	{
 		// The state is asked of the Java object on each call; nothing is cached on the Unity side.
-		return googlePlayObject.Call<bool>("isSignedIn");
+		// Without the Java object (off Android) nobody is signed in.
+		return googlePlayObject != null && googlePlayObject.Call<bool>("isSignedIn");
 	}
     /// <summary>
     /// Begins the sign in.

@@ -30,8 +30,8 @@ public class GooglePlugin : MonoBehaviour
     public Vector2 nativeAdSize;
 
     /// <summary>
-    /// Set true by onRewardedVideoAdLoaded and false only by onRewarded. Closing the ad or a failed
-    /// load leaves it unchanged.
+    /// Set true by onRewardedVideoAdLoaded and false by onRewarded or by closing the ad, which
+    /// uses it up. A failed load leaves it unchanged.
     /// </summary>
     private bool isRewardedAvailable;
 
@@ -279,6 +279,7 @@ public class GooglePlugin : MonoBehaviour
     public void onRewardedVideoAdClosed()
     {
         Debug.Log("***** UnitySendMessage ****** onRewardedVideoAdClosed");
+        isRewardedAvailable = false;
         if (onRewardedVideoAdClosedEvent != null)
             onRewardedVideoAdClosedEvent();
     }

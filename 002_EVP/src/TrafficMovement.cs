@@ -56,8 +56,9 @@ public class TrafficMovement : MonoBehaviour
         }
         else
         {
-            // Re-setting the destination resumes the agent after Stop once the truck is over 20
-            // units away.
+            // Resume undoes Stop once the truck is over 20 units away; re-setting the destination
+            // alone leaves the agent stopped.
+            agent.Resume();
             agent.SetDestination(target[j].transform.position);
             agent.speed = 10;
         }

@@ -83,16 +83,20 @@ namespace UnityEngine
         public Vector3 destination { get; private set; }
         public bool isStopped { get; private set; }
 
-        /// <summary>Also resumes a stopped agent.</summary>
+        /// <summary>Keeps a stopped agent stopped: only Resume undoes Stop.</summary>
         public void SetDestination(Vector3 target)
         {
             destination = target;
-            isStopped = false;
         }
 
         public void Stop()
         {
             isStopped = true;
+        }
+
+        public void Resume()
+        {
+            isStopped = false;
         }
     }
 
