@@ -6,8 +6,8 @@ public class TrafficMovement : MonoBehaviour
     public GameObject Source;
 
     float distance;
-    float newDistance;
-    float distance2;
+    float waypointDistance;
+    float truckDistance;
 
     UnityEngine.NavMeshAgent agent;
     public Transform[] target;
@@ -32,9 +32,9 @@ public class TrafficMovement : MonoBehaviour
     void Update()
     {
         // Distance is measured from Source, not from this agent, to the current waypoint.
-        newDistance = Vector3.Distance(target[j].position, Source.transform.position);
+        waypointDistance = Vector3.Distance(target[j].position, Source.transform.position);
 
-        if (newDistance <= 3)
+        if (waypointDistance <= 3)
         {
             setDest = true;
             SetNewDestination();
@@ -48,9 +48,9 @@ public class TrafficMovement : MonoBehaviour
 
         // This check runs after the waypoint check, so within 20 units of the truck Stop wins in
         // the same frame.
-        distance2 = newDistance = Vector3.Distance(this.transform.position, truckObj.transform.position);
+        truckDistance = Vector3.Distance(this.transform.position, truckObj.transform.position);
 
-        if (distance2 <= 20)
+        if (truckDistance <= 20)
         {
             agent.Stop();
         }

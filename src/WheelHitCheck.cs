@@ -15,7 +15,7 @@ public class WheelHitCheck : MonoBehaviour {
     void Start()
     {
 
-        GetWheelCOllidersInHerericy();
+        GetWheelCollidersInHierarchy();
     }
 
     // Update is called once per frame
@@ -75,7 +75,7 @@ public class WheelHitCheck : MonoBehaviour {
         return hit;
     }
 
-    void GetWheelCOllidersInHerericy()
+    void GetWheelCollidersInHierarchy()
     {
         // Replaces any inspector list with every active WheelCollider under this object.
         wheelsColliders = transform.GetComponentsInChildren<WheelCollider>();

@@ -50,11 +50,11 @@ public class distancecal : MonoBehaviour {
         distanceTravelled += Vector3.Distance(Vehicle.transform.position, lastPosition);
         lastPosition = Vehicle.transform.position;
         // Rounded up, so 0.2 units shows as 1.
-        int floorDist = Mathf.CeilToInt(distanceTravelled);
-        dist.text = floorDist.ToString();
+        int roundedDist = Mathf.CeilToInt(distanceTravelled);
+        dist.text = roundedDist.ToString();
 
         // Integer division gives 5 points per full 100 units. For example, 250 gives 10.
-        mypoints = (floorDist / 100) * 5;
+        mypoints = (roundedDist / 100) * 5;
         points.text =mypoints.ToString();
         // Each crossing of another CashInceremet step adds 5 to the saved points and posts the
         // total. initial advances one step per frame, so a large jump is paid over several frames.
